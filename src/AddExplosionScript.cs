@@ -23,8 +23,8 @@ public class AddExplosionScript : MonoBehaviour {
 
 			// Every exit from the safe zone adds another RandomExplosion and hands it the
 			// AudioManager.
-			gameObject.AddComponent("RandomExplosion");
-			gameObject.GetComponent<RandomExplosion>().am = am;
+			RandomExplosion explosion = gameObject.AddComponent("RandomExplosion") as RandomExplosion;
+			explosion.am = am;
 		}
 
 
