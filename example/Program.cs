@@ -70,7 +70,6 @@ static class Program {
 		foreach (Transform w in drive.wheels) w.gameObject.AddComponent<WheelCollider>().rpm = 60;
 		drive.visibleWheels = Enumerable.Range(0, 10).Select(i => Make("Wheel " + i, new Vector3(-100, 0, i)).transform).ToArray();
 		drive.tailLights = Make("Tail Lights", new Vector3(-100, 0, -1));
-		drive.reverseLights = Make("Reverse Lights", new Vector3(-100, 0, -1));
 		drive.engineStart = 1;
 		drive.accelerator = 1;
 		PlayerPrefs.SetInt("Truck", 1);
@@ -102,7 +101,7 @@ static class Program {
 		// A touch drag round the wheel's centre, then release.
 		float size = Utils.getX(205), cx = Utils.getX(20) + size / 2, cy = Screen.height - Utils.getY(350) - size / 2;
 		for (int a = 10; a <= 90; a += 20) {
-			Vector2 at = new Vector2(cx + 60 * Mathf.Abs((float)Math.Cos(a * Mathf.Deg2Rad)), cy + 60 * (float)Math.Sin(a * Mathf.Deg2Rad));
+			Vector2 at = new Vector2(cx + 60 * (float)Math.Cos(a * Mathf.Deg2Rad), cy + 60 * (float)Math.Sin(a * Mathf.Deg2Rad));
 			Input.touches = new[] { new Touch { position = at, phase = a == 10 ? TouchPhase.Began : TouchPhase.Moved } };
 			Host.Frame(0.1f);
 		}

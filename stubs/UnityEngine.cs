@@ -463,12 +463,12 @@ public static class Host {
 		}
 	}
 
-	internal static IEnumerable<SphereCollider> Spheres() {
+	internal static SphereCollider[] Spheres() {
 		return scene.Where(g => g.activeSelf).SelectMany(g => g.components.OfType<SphereCollider>()).ToArray();
 	}
 
 	static void Triggers() {
-		SphereCollider[] s = Spheres().ToArray();
+		SphereCollider[] s = Spheres();
 		var now = new HashSet<(Collider, Collider)>();
 		for (int i = 0; i < s.Length; i++) {
 			for (int j = i + 1; j < s.Length; j++) {
@@ -494,7 +494,7 @@ public static class Host {
 				MonoBehaviour b = c as MonoBehaviour;
 				if (!g.activeSelf || !b || !b.enabled) continue;
 				if (!b.started) { b.started = true; Call(b, "Start"); }
-				GUIUtility.angle = 0;
+				if (message == "OnGUI") GUIUtility.angle = 0;
 				if (message != null) Call(b, message, args);
 			}
 		}

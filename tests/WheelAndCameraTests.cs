@@ -117,8 +117,7 @@ public class WheelAndCameraTests : SceneTest {
 		Assert.Equal(-16, Drawn());
 	}
 
-	GameObject Camera(Vector3 carAt) {
-		car.transform.position = carAt;
+	GameObject Camera() {
 		GameObject view = Make("Vehicle Camera", 0, 5, -10);
 		view.AddComponent<Camera>();
 		view.AddComponent<MotionBlur>();
@@ -130,7 +129,7 @@ public class WheelAndCameraTests : SceneTest {
 
 	[Fact]
 	public void FieldOfViewWidensWithSpeed() {
-		GameObject view = Camera(new Vector3());
+		GameObject view = Camera();
 		control.speed = 150;
 		Host.Frame(0.1f);
 		Assert.Equal(75, view.GetComponent<Camera>().fieldOfView);
@@ -138,7 +137,7 @@ public class WheelAndCameraTests : SceneTest {
 
 	[Fact]
 	public void BlurEasesTowardOneOnlyAtShiftPower() {
-		MotionBlur blur = Camera(new Vector3()).GetComponent<MotionBlur>();
+		MotionBlur blur = Camera().GetComponent<MotionBlur>();
 		control.carSetting.shiftPower = 100;
 		control.curTorque = 100;
 		Play(3);
@@ -150,7 +149,7 @@ public class WheelAndCameraTests : SceneTest {
 
 	[Fact]
 	public void ReversingPutsTheCameraAtTheThirdView() {
-		GameObject view = Camera(new Vector3());
+		GameObject view = Camera();
 		Constants.reversrCheck = true;
 		Host.Frame(0.1f);
 		Assert.Equal(2, view.transform.position.x);
@@ -159,7 +158,7 @@ public class WheelAndCameraTests : SceneTest {
 
 	[Fact]
 	public void AnObstacleOnTheLineOfSightMaskPullsTheCameraIn() {
-		GameObject view = Camera(new Vector3(0, 0, 0));
+		GameObject view = Camera();
 		Vector3 eye = new Vector3(0, 1, 0);
 		Vector3 behind = Quaternion.Euler(20, 0, 0) * new Vector3(0, 0, -1);
 		Sphere("Obstacle", 0, 1 + behind.y * 3, behind.z * 3, 0.5f).layer = 8;
