@@ -179,7 +179,7 @@ public class RotationCar : MonoBehaviour {
 	//drag touch cordinates will be calculate
 	private void OnDrag(Vector2 touch){
 		// Angles are measured from the wheel centre, with its y flipped into screen space.
-		angle2 = GetAngleOfLineBetweenTwoPoints (new Vector2 (stx + steeringRect.width/2 , Screen.height - sty - steeringRect.height/2),p1);
+		angle2 = GetAngleOfLineBetweenTwoPoints (new Vector2 (stx + steeringRect.width/2 , Screen.height - sty - steeringRect.height/2),touch);
 		// Clamped before the step below, so total can pass ±270 by one step until OnGUI clamps it
 		// again.
 		if (total > 270)

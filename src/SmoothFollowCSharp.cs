@@ -21,7 +21,7 @@ public class SmoothFollowCSharp : MonoBehaviour {
 		// The truck is looked up again every frame, so the camera follows whichever object
 		// currently has the Truck tag.
 		tempObj = GameObject.FindGameObjectWithTag ("Truck");
-		target = tempObj.transform;
+		target = tempObj ? tempObj.transform : null;
 
 		// Early out if we don't have a target
 		if (!target) 

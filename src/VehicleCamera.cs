@@ -42,15 +42,15 @@ public class VehicleCamera : MonoBehaviour {
 			}			
 		}
 		// Reversing forces the fixed view at cameraSwitchView[2], so the array needs at least
-		// three entries.
+		// three entries. The view picked with C is kept for driving forward.
+		int view;
 		if((!Constants.reversrCheck )){
-			Switch = 0;
+			view = Switch;
 		}
 		else{
-			Switch++;
-			Switch = 3;
+			view = 3;
 		}
-		if(Switch == 0)
+		if(view == 0)
 		{			
 			// Yaw eases toward the car's over roughly smooth seconds, while pitch stays fixed at
 			// Angle.
@@ -66,9 +66,9 @@ public class VehicleCamera : MonoBehaviour {
 			transform.position = target.position + new Vector3(0, height, 0) + dir * distAdjusted;			
 		}
 		else{
-			transform.position = cameraSwitchView[Switch - 1].position;			    
+			transform.position = cameraSwitchView[view - 1].position;			    
 			// Position snaps and only rotation is eased.
-			transform.rotation = Quaternion.Lerp(transform.rotation, cameraSwitchView[Switch - 1].rotation , Time.deltaTime * 5);			
+			transform.rotation = Quaternion.Lerp(transform.rotation, cameraSwitchView[view - 1].rotation , Time.deltaTime * 5);			
 		}			 
 	}
 		

@@ -129,6 +129,10 @@ public class TruckTests : SceneTest {
 		truck.transform.eulerAngles = new Vector3(0, 90, 0);
 		GameObject view = Make("Follow Camera", 0, 5, 0);
 		view.AddComponent<SmoothFollowCSharp>();
+		truck.SetActive(false);
+		Host.Frame(0.1f);
+		Assert.Equal(new Vector3(0, 5, 0), view.transform.position);
+		truck.SetActive(true);
 		Play(100);
 
 		Assert.Equal(4, view.transform.position.x, 3);

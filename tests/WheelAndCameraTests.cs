@@ -111,10 +111,10 @@ public class WheelAndCameraTests : SceneTest {
 			Input.mousePosition = Round(degrees);
 			Host.Frame(0.1f);
 		}
-		Assert.Equal(-30, Drawn());
+		Assert.Equal(-60, Drawn());
 		Input.mouseButtons[0] = false;
 		Host.Frame(0.1f);
-		Assert.Equal(-16, Drawn());
+		Assert.Equal(-46, Drawn());
 	}
 
 	GameObject Camera() {
@@ -148,11 +148,17 @@ public class WheelAndCameraTests : SceneTest {
 	}
 
 	[Fact]
-	public void ReversingPutsTheCameraAtTheThirdView() {
+	public void ReversingPutsTheCameraAtTheThirdViewAndCPicksAView() {
 		GameObject view = Camera();
 		Constants.reversrCheck = true;
 		Host.Frame(0.1f);
 		Assert.Equal(2, view.transform.position.x);
+		Assert.Equal(-3, view.transform.position.z);
+
+		Constants.reversrCheck = false;
+		Input.keysDown.Add(KeyCode.C);
+		Host.Frame(0.1f);
+		Assert.Equal(2, view.transform.position.y);
 		Assert.Equal(-3, view.transform.position.z);
 	}
 
