@@ -3,7 +3,7 @@ using System.Reflection;
 using UnityEngine;
 using Xunit;
 
-// Jobs 1 to 3: cube1RayCast2's shot, level progression and the hand-over to the vehicle.
+// cube1RayCast2's shot, level progression and the hand-over to the vehicle.
 public class CannonTests : SceneTest {
 	cube1RayCast2 cannon;
 

@@ -1,8 +1,8 @@
 using UnityEngine;
 using Xunit;
 
-// Jobs 11 and 12: AddExplosionScript -> RandomExplosion -> AddExplosionSound -> AudioManager, and
-// the damage at the end.
+// AddExplosionScript -> RandomExplosion -> AddExplosionSound -> AudioManager, and the damage
+// at the end.
 public class ExplosionTests : SceneTest {
 	AudioManager am;
 	GameObject car;

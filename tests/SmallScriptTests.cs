@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Jobs 13 to 15: Invoke's blinking, MultiresolutionObject's screen fitting and YieldTestScript.
+// Invoke's blinking, MultiresolutionObject's screen fitting and YieldTestScript.
 public class SmallScriptTests : SceneTest {
 	[Fact]
 	public void TheRendererBlinksWithFixedTime() {

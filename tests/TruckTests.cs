@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Jobs 6 to 10: SimpleDriveScript's drive, brake, sounds and game over, and SmoothFollowCSharp.
+// SimpleDriveScript's drive, brake, sounds and game over, and SmoothFollowCSharp.
 public class TruckTests : SceneTest {
 	GameObject truck;
 	SimpleDriveScript drive;

@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Jobs 4 and 5: RotationCar's steering wheel and VehicleCamera, on an 800x480 screen.
+// RotationCar's steering wheel and VehicleCamera, on an 800x480 screen.
 public class WheelAndCameraTests : SceneTest {
 	GameObject car;
 	VehicleControl control;
