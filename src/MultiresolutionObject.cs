@@ -17,32 +17,16 @@ public class MultiresolutionObject : MonoBehaviour {
 
         render = gameObject.GetComponent<SpriteRenderer>().renderer as SpriteRenderer;
 
-        float x_a = Screen.width;
-        float x_b = Screen.height;
-
-        float x_c =  gameObject.transform.localScale.x;
-        float x_d =  gameObject.transform.localScale.y;
-
-        float x_1 = x_c * 480 / 800 * x_b / x_a;
-        float x_2 = x_c * 480 / 800 * x_a / x_b;
-
-        float x_3 = x_c * 800 / 480 * x_a / x_b;
-        float x_4 = x_c * 800 / 480 * x_b / x_a;
-
-        float y_1 = x_d * 480 / 800 * x_b / x_a;
-        float y_2 = x_d * 480 / 800 * x_a / x_b;
-
-        float y_3 = x_d * 800 / 480 * x_a / x_b;
-        float y_4 = x_d * 800 / 480 * x_b / x_a;
+        float scale_x_new = gameObject.transform.localScale.x * 480 / 800 * Screen.width / Screen.height;
 
         // Only the x scale changes, by (480/800)·(width/height). At 1280x720 a scale of 1 becomes
         // 0.6·1.78 ≈ 1.07, and an 800x480 screen leaves it unchanged.
-        gameObject.transform.localScale = new Vector3(x_2, gameObject.transform.localScale.y, gameObject.transform.localScale.z);
+        gameObject.transform.localScale = new Vector3(scale_x_new, gameObject.transform.localScale.y, gameObject.transform.localScale.z);
 
 
         // Local x position moves by the same factor, so the sprite keeps its place relative to an
         // 800x480 layout.
-        float pos_x_new = gameObject.transform.localPosition.x * 480 / 800 * x_a / x_b;
+        float pos_x_new = gameObject.transform.localPosition.x * 480 / 800 * Screen.width / Screen.height;
 
         gameObject.transform.localPosition = new Vector3(pos_x_new, gameObject.transform.localPosition.y, gameObject.transform.localPosition.z);
     }
