@@ -9,7 +9,7 @@ public class RotationCar : MonoBehaviour {
 	private bool flag;
 	private bool isMouseUp;
 	private Rect steeringRect;
-	private Rect steeringRect2;
+	private Rect steeringTouchArea;
 	public Texture2D touchRectTexture;
 	public Texture2D texture_steering;
 	private float stx;
@@ -25,7 +25,7 @@ public class RotationCar : MonoBehaviour {
 	private float prevtotal;
 	private bool isClockwise;
 	private bool isPaused;
-	private int Platform;
+	private RuntimePlatform Platform;
 	private RaycastHit hit;
 	private RaycastHit hit2;
 
@@ -38,8 +38,8 @@ public class RotationCar : MonoBehaviour {
 	//setup car gameobject + scripts based on Level Number
 	private void Start () {
 		Debug.Log ("inside Start of RotationCar, objectFound: " + Car);
-		sty = Utils.getY((float) 350);
-		stx = Utils.getX((float) 20);
+		sty = Utils.getY(350);
+		stx = Utils.getX(20);
 		flag = false;
 		// Only level numbers 1 to 10 assign carScript; any other level leaves it null.
 		switch (Constants.LevelNumber) {
@@ -85,18 +85,17 @@ public class RotationCar : MonoBehaviour {
 
 				}
 		steeringRect = new Rect (stx, sty, Utils.getX (texture_steering.width + 105), Utils.getX (texture_steering.height + 105));
-		steeringRect2 = new Rect (10f,sty - 110 ,Utils.getX(texture_steering.width + 390), Utils.getY(texture_steering.height + 380));
-		Platform = (int)Application.platform;
+		steeringTouchArea = new Rect (10f,sty - 110 ,Utils.getX(texture_steering.width + 390), Utils.getY(texture_steering.height + 380));
+		Platform = Application.platform;
 
 	}
 	
 	private void Update () {
 		if (!isPaused){
-			int touchPoint = Input.touchCount;			
 			Ray ray = hcamera.ScreenPointToRay(Input.mousePosition);
 			// Keyboard and mouse are read only in the editor; every other platform steers by
 			// touch.
-			if(Platform == (int)RuntimePlatform.OSXEditor || Platform == (int)RuntimePlatform.WindowsEditor) {
+			if(Platform == RuntimePlatform.OSXEditor || Platform == RuntimePlatform.WindowsEditor) {
 		    	if(Input.GetAxis("Horizontal") > 0) {
 					isMouseUp = false;
                     // Each frame the axis is held adds axis * 20 degrees, so full right adds 20
@@ -121,7 +120,7 @@ public class RotationCar : MonoBehaviour {
 			
 					}else{
 				//integration of multiple touch phases standard touch mechanisam
-				if(touchPoint==0){
+				if(Input.touchCount==0){
 					OnUp();
 				}
 				for (int i=0; i<Input.touchCount; i++) {
@@ -168,7 +167,7 @@ public class RotationCar : MonoBehaviour {
 	private bool isInBounds(Vector2 position) {
 	    // Screen input measures y up from the bottom, while GUI Rects measure y down from the top.
 	    Vector2 r = new Vector2(position.x, Screen.height - position.y);
-		return steeringRect2.Contains(r);
+		return steeringTouchArea.Contains(r);
 	}
 	//down cordiantes of touch recieving
 	private void OnDown(Vector2 touch){
