@@ -47,8 +47,6 @@ public class SimpleDriveScript : MonoBehaviour {
 		transform.gameObject.rigidbody.centerOfMass = CenterOfMass;
 		
 		Vector3 direction = transform.TransformDirection (Vector3.up);
-		
-		Vector3 direction2 = transform.TransformDirection (Vector3.forward);
 
 
 		// Ray 20 units straight down from the truck; over "Object002" the steering is zeroed
@@ -102,9 +100,9 @@ public class SimpleDriveScript : MonoBehaviour {
 
 			// Colliders 8 and 9 drive only for Truck values 1 or 3; otherwise they keep the last
 			// torque set, which is 0 after any brake.
-			int temp = PlayerPrefs.GetInt("Truck");
+			int truck = PlayerPrefs.GetInt("Truck");
 
-			if(temp == 1 || temp == 3)
+			if(truck == 1 || truck == 3)
 			{
 				GetCollider(8).motorTorque = power;
 				GetCollider(9).motorTorque = power;
@@ -162,13 +160,13 @@ public class SimpleDriveScript : MonoBehaviour {
 	public void playLifterSound(){
 		AudioSource audio = gameObject.GetComponent<AudioSource>();
 		audio.clip = Resources.Load<AudioClip>("Sounds/Hydraulic Lift Up");
-		audio.audio.Play();
+		audio.Play();
 
 	}
 
 	public void stopLifterSound(){
 		AudioSource audio = gameObject.GetComponent<AudioSource>();
-		audio.audio.Stop();
+		audio.Stop();
 	}
 
 	public void playReverseSound()
@@ -176,18 +174,18 @@ public class SimpleDriveScript : MonoBehaviour {
 		AudioSource audio = gameObject.GetComponent<AudioSource>();
 		audio.enabled = true;
 		audio.clip = Resources.Load<AudioClip>("Sounds/Truck Reversing Sound Effect");
-		audio.audio.Play();
+		audio.Play();
 	}
 
 	public void stopReverseSound(){
 		AudioSource audio = gameObject.GetComponent<AudioSource>();
-		audio.audio.Stop();
+		audio.Stop();
 	}
 
 	public void playGarbageSound(){
 		AudioSource audio = gameObject.GetComponent<AudioSource>();
 		audio.clip = Resources.Load<AudioClip>("Sounds/garbageSound");
-		audio.audio.Play();
+		audio.Play();
 	}
 
 	public void loadNextLevel(){
