@@ -10,7 +10,6 @@ public class VehicleCamera : MonoBehaviour {
 	public LayerMask lineOfSightMask = 0;
 	public Transform[] cameraSwitchView;	
 	private float yVelocity = 0.0F;
-	private float xVelocity = 0.0F;	
 	int Switch = 0;
 	public GUISkin GUISkin;
 	
@@ -22,7 +21,7 @@ public class VehicleCamera : MonoBehaviour {
 		
 		VehicleControl vehicleControl = target.GetComponent<VehicleControl>();
 		// Widens with speed: speed 150 gives 75 degrees, and 300 or more hits the 90 cap.
-		camera.fieldOfView = Mathf.Clamp((((vehicleControl.speed) / 10) + 60), 60 , 90);
+		camera.fieldOfView = Mathf.Clamp(vehicleControl.speed / 10 + 60, 60 , 90);
 		
 		// Blur builds only while torque equals shiftPower exactly, and fades in five times faster
 		// than it fades out.
@@ -44,7 +43,7 @@ public class VehicleCamera : MonoBehaviour {
 		// Reversing forces the fixed view at cameraSwitchView[2], so the array needs at least
 		// three entries. The view picked with C is kept for driving forward.
 		int view;
-		if((!Constants.reversrCheck )){
+		if(!Constants.reversrCheck){
 			view = Switch;
 		}
 		else{
@@ -55,9 +54,6 @@ public class VehicleCamera : MonoBehaviour {
 			// Yaw eases toward the car's over roughly smooth seconds, while pitch stays fixed at
 			// Angle.
 			float angleY = Mathf.SmoothDampAngle(transform.eulerAngles.y, target.eulerAngles.y, ref yVelocity, smooth); 
-			float angleX = Mathf.SmoothDampAngle(transform.eulerAngles.x, target.eulerAngles.x + Angle, ref xVelocity, smooth);
-			Vector3 position = target.position;
-			position += Quaternion.Euler(Angle, angleY, 0) * new Vector3(0, 0, -distance);		
 			transform.eulerAngles = new Vector3(Angle, angleY, 0);					 
 			Vector3 dir = transform.rotation * -Vector3.forward;		
 			// Pulls the camera in to the first lineOfSightMask hit behind the car. The default
