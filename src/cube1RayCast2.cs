@@ -87,13 +87,7 @@ public class cube1RayCast2 : MonoBehaviour {
                 // callCheck must be set true again before another hit can advance the level.
                 if(Constants.callCheck){
 					
-					if(Constants.callCheck){
-						
-						cannonSceneTransition();
-						Constants.callCheck = false;
-						
-						
-				  	}
+					cannonSceneTransition();
 					Constants.callCheck = false;
 				}
 			}
