@@ -23,7 +23,7 @@ public class AddExplosionScript : MonoBehaviour {
 
 			// Every exit from the safe zone adds another RandomExplosion and hands it the
 			// AudioManager.
-			RandomExplosion explosion = gameObject.AddComponent("RandomExplosion") as RandomExplosion;
+			RandomExplosion explosion = gameObject.AddComponent<RandomExplosion>();
 			explosion.am = am;
 		}
 

@@ -14,7 +14,7 @@ public class RandomExplosion : MonoBehaviour {
 	// before AddExplosionSound's Start runs.
 	IEnumerator explode() {
 		yield return new WaitForSeconds(Random.Range(0.1f, 1.0f));
-		AddExplosionSound sound = gameObject.AddComponent("AddExplosionSound") as AddExplosionSound;
+		AddExplosionSound sound = gameObject.AddComponent<AddExplosionSound>();
 		sound.am = am;
 	}
 }

@@ -63,11 +63,6 @@ public class GameObject : Object {
 	public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
 
 	public T AddComponent<T>() where T : Component, new() { return (T)Add(new T()); }
-	public Component AddComponent(string className) {
-		Type type = AppDomain.CurrentDomain.GetAssemblies()
-			.Select(a => a.GetType(className) ?? a.GetType("UnityEngine." + className)).First(t => t != null);
-		return Add((Component)Activator.CreateInstance(type));
-	}
 	Component Add(Component c) { c.gameObject = this; components.Add(c); return c; }
 
 	public T GetComponent<T>() where T : Component { return components.OfType<T>().FirstOrDefault(); }
