@@ -3,7 +3,7 @@ using System.Collections;
 
 public class YieldTestScript : MonoBehaviour {
 
-	IEnumerator expampleDo() {
+	IEnumerator tiltForTwoSeconds() {
 		Debug.Log("Do now");
 		transform.Rotate(10,0,0); 
 
@@ -14,7 +14,7 @@ public class YieldTestScript : MonoBehaviour {
         Debug.Log("Do 2 seconds later");
     }
 	void Start () {
-		StartCoroutine(expampleDo());
+		StartCoroutine(tiltForTwoSeconds());
 	}
 	// Update is called once per frame
 	void Update () {
