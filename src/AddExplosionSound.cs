@@ -3,9 +3,6 @@ using UnityEngine;
 public class AddExplosionSound : MonoBehaviour {
 
 	public AudioManager am;
-	public AddExplosionSound(){
-		
-	}
 	// Use this for initialization
 	void Start () {
 		// am must already be assigned when Start runs, for example set right after AddComponent,

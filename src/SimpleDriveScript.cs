@@ -44,7 +44,7 @@ public class SimpleDriveScript : MonoBehaviour {
 		
 		// This is reapplied every frame; the brake branch below only swaps the value, so the
 		// change takes effect next frame.
-		transform.gameObject.rigidbody.centerOfMass = CenterOfMass;
+		rigidbody.centerOfMass = CenterOfMass;
 		
 		Vector3 direction = transform.TransformDirection (Vector3.up);
 
@@ -149,7 +149,7 @@ public class SimpleDriveScript : MonoBehaviour {
 	WheelCollider GetCollider(int n)
 	{
 		
-		return wheels[n].transform.gameObject.GetComponent ("WheelCollider") as WheelCollider;
+		return wheels[n].GetComponent ("WheelCollider") as WheelCollider;
 		
 	}
 
